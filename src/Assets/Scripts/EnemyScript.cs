@@ -17,11 +17,11 @@ public class EnemyScript : MonoBehaviour
 
         if (Player.transform.position.x - transform.position.x >= 0)
         {
-            transform.transform.localScale = new Vector3(1f,1f,1f);
+            transform.localScale = new Vector3(1f,1f,1f);
         }
         else
         {
-            transform.transform.localScale = new Vector3(-1f, 1f, 1f);
+            transform.localScale = new Vector3(-1f, 1f, 1f);
         }
 
         if(Mathf.Abs(Player.transform.position.x - transform.position.x) < 0.7f && Time.time > LastShoot +0.25f)
